@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A juice eat object with the same behaviour as its base class.
+/// </summary>
+public class LR_Juice : LR_EatObject {
+}
