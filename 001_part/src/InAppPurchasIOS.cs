@@ -1,0 +1,6 @@
+/// <summary>
+/// Talks to the same store as the Android handler.
+/// </summary>
+public class InAppPurchasIOS : InAppPurchasAndroid {
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Room()
+    {
+        Camera();
+        BackButton();
+    }
+}
