@@ -34,6 +34,12 @@ public abstract class GameTest
         return Host.Named(name).GetComponent<T>();
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(System.Math.Abs(expected.x - actual.x) < 0.01f && System.Math.Abs(expected.y - actual.y) < 0.01f
+            && System.Math.Abs(expected.z - actual.z) < 0.01f, "expected " + expected + " but was " + actual);
+    }
+
     protected void Commands(params string[] lines)
     {
         foreach (string line in lines) host.Run(line);

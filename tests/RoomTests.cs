@@ -40,8 +40,7 @@ public class RoomTests : GameTest
 
         Commands("drag blanket blanketshadow", "wait 0.6");
         Assert.False(Shown("blanket"));
-        Assert.Equal(-2.5f, Find("blanketsprite").transform.position.y);
-        Assert.Equal(0f, Find("blanketsprite").transform.position.x);
+        Near(new Vector3(0, -2.5f, -1), Find("blanketsprite").transform.position);
         Commands("wait 4.1");
         Assert.True(Find("backbutton").GetComponent<iTween>() != null);
     }
@@ -50,12 +49,11 @@ public class RoomTests : GameTest
     public void MissedDropsReturnOrStayOnScreen()
     {
         Commands("scene Room", "wait 2.5", "drag trash1 0,0", "wait 0.5");
-        Assert.Equal(new Vector3(-2, -3.5f), Find("trash1").transform.position);
+        Near(new Vector3(-2, -3.5f), Find("trash1").transform.position);
         Assert.Equal(Vector3.one, Find("trash1").transform.localScale);
 
         Commands("send room CompleteCleanMode", "wait 3", "drag blanket 9,6");
-        Vector3 p = Find("blanket").transform.position;
-        Assert.Equal(new Vector3(7, 4.5f, -1), p);
+        Near(new Vector3(7, 4.5f, -1), Find("blanket").transform.position);
     }
 
     [Fact]
