@@ -67,12 +67,19 @@ public class Host
         for (int i = Mathf.FloorToInt(seconds * 30 + 0.5f); i > 0; i--) Engine.Step();
     }
 
-    /// <summary>The first active object named name or name(Clone).</summary>
-    public static GameObject Named(string name)
+    /// <summary>The first active object named name or name(Clone), else null.</summary>
+    public static GameObject Lookup(string name)
     {
         foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
             if (t.name == name || t.name == name + "(Clone)") return t.gameObject;
-        throw new ArgumentException("no object " + name);
+        return null;
+    }
+
+    public static GameObject Named(string name)
+    {
+        GameObject go = Lookup(name);
+        if (go == null) throw new ArgumentException("no object " + name);
+        return go;
     }
 
     static void Touch(Vector3 world, bool press)

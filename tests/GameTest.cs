@@ -21,7 +21,7 @@ public abstract class GameTest
 
     protected static GameObject Find(string name)
     {
-        return GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
+        return Host.Lookup(name);
     }
 
     protected static bool Shown(string name)

@@ -75,13 +75,6 @@ namespace UnityEngine
                 System.Console.WriteLine("SendMessage " + name + " " + methodName);
         }
 
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in Engine.objects)
-                if (go.name == name && go.activeInHierarchy) return go;
-            return null;
-        }
-
         public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject FindGameObjectWithTag(string tag)
