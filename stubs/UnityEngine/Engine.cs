@@ -16,7 +16,7 @@ namespace UnityEngine
         public static NetworkReachability reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static bool trace;
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static int frame;
+        internal static int frame, startFrame;
         internal static Vector3 mouse;
         internal static bool pressed, wasPressed;
         static readonly List<Routine> routines = new List<Routine>();
@@ -204,7 +204,7 @@ namespace UnityEngine
             build();
         }
 
-        /// <summary>Destroys every object, kept ones too, and starts time again from zero.</summary>
+        /// <summary>Destroys every object, kept ones too, and starts time again from zero (frameCount goes on).</summary>
         public static void Reset()
         {
             while (objects.Count > 0)
@@ -213,7 +213,7 @@ namespace UnityEngine
             routines.Clear();
             destroys.Clear();
             pendingScene = null;
-            frame = 0;
+            startFrame = frame;
             pressed = wasPressed = false;
             reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
@@ -221,7 +221,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get { return Engine.frame * Engine.FrameTime; } }
+        public static float time { get { return (Engine.frame - Engine.startFrame) * Engine.FrameTime; } }
         public static float deltaTime { get { return Engine.FrameTime; } }
         public static int frameCount { get { return Engine.frame; } }
     }
