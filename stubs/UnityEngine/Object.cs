@@ -46,8 +46,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            Component comp = original as Component;
-            GameObject src = comp != null ? comp.gameObject : (GameObject)original;
+            GameObject src = (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(src, map);
             foreach (KeyValuePair<Object, Object> pair in map)
@@ -55,7 +54,7 @@ namespace UnityEngine
             copy.name = src.name + "(Clone)";
             copy.transform.localPosition = src.transform.position;
             Engine.Wake(copy);
-            return comp != null ? map[comp] : copy;
+            return copy;
         }
 
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
