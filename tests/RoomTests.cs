@@ -108,6 +108,12 @@ public class RoomTests : GameTest
         Assert.Equal(0, fog.Retention());
         for (int i = 0; i < 30; i++) Engine.Step();
         Assert.Equal(1, fog.Retention());
+
+        Texture2D brush = (Texture2D)typeof(FogMapScript).GetField("maskText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fog);
+        Object.Destroy(fogmap);
+        Engine.Step();
+        Engine.Step();
+        Assert.True(brush == null);
     }
 
     [Fact]

@@ -84,6 +84,7 @@ public class FogMapScript : MonoBehaviour
 		{
 			maskTexture.Release();
 		}
+		Destroy(maskText);
 	}
 	
 	void Update()
@@ -194,6 +195,8 @@ public class FogMapScript : MonoBehaviour
 		Graphics.Blit(t2d,maskTexture);
 		
 		RenderTexture.active = null;
+
+		Destroy(t2d);
 	}
 	
 	Texture2D getAlpha2D()

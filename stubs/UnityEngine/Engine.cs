@@ -163,7 +163,8 @@ namespace UnityEngine
             GameObject go = obj as GameObject;
             if (go == null)
             {
-                Component c = (Component)obj;
+                Component c = obj as Component;
+                if (c == null) { obj.destroyed = true; return; }
                 if (c is Transform) return;
                 Ended(c);
                 c.gameObject.components.Remove(c);
