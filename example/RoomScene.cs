@@ -59,7 +59,7 @@ public static partial class Scenes
         Touchable<LR_RoomYazi>(Obj("yazi", null, -6, -1), 1, 1);
         Touchable<LR_Muma>(Obj("muma", null, 5.5f, -1), 1.5f, 1.5f);
         GameObject walls = Obj("walls");
-        LR_RogibodyHit hit = walls.AddComponent<LR_RogibodyHit>();
+        LR_RigidbodyHit hit = walls.AddComponent<LR_RigidbodyHit>();
         hit.left = Obj("wallleft", walls);
         hit.right = Obj("wallright", walls);
     }

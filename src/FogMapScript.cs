@@ -47,7 +47,7 @@ public class FogMapScript : MonoBehaviour
 		// A 50x50 brush with radius 25, so the circle fills the square edge to edge.
 		maskText = getTempTexture2D100x100(smallwidth,25);
 
-		ClearREnderTexture (maskTexture);
+		ClearRenderTexture (maskTexture);
 	
 		renderer.material.SetTexture("_MaskTex", maskTexture);
 
@@ -183,7 +183,7 @@ public class FogMapScript : MonoBehaviour
 		return t;
 	}
 
-	void ClearREnderTexture(RenderTexture t )
+	void ClearRenderTexture(RenderTexture t )
 	{
 		if(t == null)
 			return;

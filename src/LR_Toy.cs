@@ -71,7 +71,7 @@ public class LR_Toy : SCTouchBase2D {
 		transform.localScale=Vector3.one;
 	}
 	
-	public void ITWeenMove(Vector3 P){
+	public void ITweenMove(Vector3 P){
 		
 		// z is lowered by 0.1 so the toy sits in front of the slot.
 		P.z-=0.1f;

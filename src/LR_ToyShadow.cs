@@ -45,7 +45,7 @@ public class LR_ToyShadow : Singleton<LR_ToyShadow> {
 				
 				Vector3 p=item.transform.position;
 				
-				E.ITWeenMove(p);
+				E.ITweenMove(p);
 				
 				return true;
 			}

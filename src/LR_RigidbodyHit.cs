@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LR_RogibodyHit : Singleton<LR_RogibodyHit>
+public class LR_RigidbodyHit : Singleton<LR_RigidbodyHit>
 {
 	public GameObject left;
 
