@@ -59,7 +59,7 @@ public class LR_Door : SCTouchBase2D {
 	/// Returns false as soon as a door carrying a block of type t is at its start position. A type
 	/// carried by no door always gives true.
 	/// </summary>
-	public static bool IsBlocked(int t){
+	public static bool IsUnblocked(int t){
 	
 		foreach(LR_Door item in listLRDoor){
 			if(item.block1.type==t || item.block2.type==t){

@@ -34,7 +34,7 @@ public class LR_ToyShadow : Singleton<LR_ToyShadow> {
 			
 			if(E.type==item.type && colli2D.OverlapPoint(T)){
 				
-				if(!LR_Door.IsBlocked(E.type)){
+				if(!LR_Door.IsUnblocked(E.type)){
 				     //--关门时，当前不接受有动物穿过去...
 					 return false;
 				}

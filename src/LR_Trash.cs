@@ -32,7 +32,7 @@ public class LR_Trash : SCTouchBase2D {
     /// </summary>
     public override bool OnTouchUp(Vector3 T) {
         if (Singleton<LR_TrashBox>.Single.HadHitTheBox(T)) {
-            if (isnotAllTrashHit()) {
+            if (isLastTrash()) {
                 Singleton<LR_DirectSofa>.Single.ReceiveHitoneTrash();
             }
             LR_AnimTrash.PlayTrashAnimation(this.gameObject, Singleton<LR_TrashBox>.Single.transform.position);
@@ -48,7 +48,7 @@ public class LR_Trash : SCTouchBase2D {
     /// On a missed drop the piece returns to its original depth and collides again.
     /// </summary>
     public override void OnTouchOver(Vector3 T) {
-        BecomesAs();
+        BecomesNormal();
         Vector3 tt = transform.position;
         tt.z = source_depth;
         transform.position = tt;
@@ -59,7 +59,7 @@ public class LR_Trash : SCTouchBase2D {
     /// True only when this is the last child under the trash parent; pieces outside a parent never
     /// count.
     /// </summary>
-    bool isnotAllTrashHit() {
+    bool isLastTrash() {
         if (transform.parent != null) {
             return transform.parent.childCount <= 1;
         }
@@ -69,7 +69,7 @@ public class LR_Trash : SCTouchBase2D {
     void BecomesLarger() {
         transform.localScale = Vector3.one * 1.3f;
     }
-    void BecomesAs() {
+    void BecomesNormal() {
         transform.localScale = Vector3.one;
     }
 }

@@ -44,17 +44,17 @@ public class ToyTests : GameTest
     public void DoorsBlockTheirSlotsAndTheTopDoorHandsItsTouchToAnOpenPartner()
     {
         Commands("scene Toy", "wait 2.1");
-        Assert.False(LR_Door.IsBlocked(0));
-        Assert.False(LR_Door.IsBlocked(3));
+        Assert.False(LR_Door.IsUnblocked(0));
+        Assert.False(LR_Door.IsUnblocked(3));
         Commands("tap door_bottom", "wait 0.6");
-        Assert.True(LR_Door.IsBlocked(0));
-        Assert.True(LR_Door.IsBlocked(1));
-        Assert.False(LR_Door.IsBlocked(2));
+        Assert.True(LR_Door.IsUnblocked(0));
+        Assert.True(LR_Door.IsUnblocked(1));
+        Assert.False(LR_Door.IsUnblocked(2));
 
         Commands("tap door_top", "wait 0.6");
         Assert.False(Open("door_top"));
         Assert.False(Open("door_bottom"));
-        Assert.False(LR_Door.IsBlocked(0));
+        Assert.False(LR_Door.IsUnblocked(0));
     }
 
     [Fact]
