@@ -4,14 +4,14 @@ public class LR_BlanketSub : SCTouchBase2D
 {
 	Rect moveRect;
 
-	bool isconst = true;
+	bool firstClick = true;
 
 	public override bool OnTouchDown (Vector3 T)
 	{
 		LR_Sound.Sound50();
 
 		// On the first grab the blanket is detached from its holder before the holder slides away.
-		IsFirstDown();
+		DetachFromHolder();
 		
 		transform.localScale = Vector3.one * 1.3f;
 		
@@ -57,9 +57,9 @@ public class LR_BlanketSub : SCTouchBase2D
 		OnPostTouchOver(T);
 	}
 
-	bool IsFirstDown()
+	bool DetachFromHolder()
 	{
-		if(isconst)
+		if(firstClick)
 		{
 			// Reparents to the grandparent so destroying the parent holder does not take this
 			// object with it.
@@ -70,7 +70,7 @@ public class LR_BlanketSub : SCTouchBase2D
 			Singleton<LR_Blanket>.Single.HideBlanketCurrent();
 		}
 
-		isconst = false;
+		firstClick = false;
 
 		return false;
 	}

@@ -16,9 +16,9 @@ public class LR_Cushion : SCTouchBase2D {
 
     public override bool OnTouchDown(Vector3 T) {
         if (isFirstClickDown()) {
-            handleHandle();
+            DetachFromHolder();
         }
-        BecomesLarger();
+        ShowPillowShadow();
         LR_Sound.Sound35();
         return true;
     }
@@ -44,7 +44,7 @@ public class LR_Cushion : SCTouchBase2D {
     }
 
     public override void OnTouchOver(Vector3 T) {
-        BecomesAs();
+        HidePillowShadow();
     }
 
 
@@ -53,10 +53,10 @@ public class LR_Cushion : SCTouchBase2D {
     /// 0.4).
     /// </summary>
     IEnumerator WaitMoveOver() {
-        float leftX = Camera.main.orthographicSize * Camera.main.aspect;
+        float rightX = Camera.main.orthographicSize * Camera.main.aspect;
         GameObject parent = transform.parent.gameObject;
         parent.transform.position = new Vector3(10.0f, 0.0f, 0.0f);
-        iTween.MoveTo(parent, new Vector3(leftX - 0.4f, 0, -1), 0.9f);
+        iTween.MoveTo(parent, new Vector3(rightX - 0.4f, 0, -1), 0.9f);
         yield return new WaitForSeconds(0.5f);
         LR_Sound.Sound34();
         yield return new WaitForSeconds(0.5f);
@@ -76,16 +76,16 @@ public class LR_Cushion : SCTouchBase2D {
     /// Reparent the cushion to its grandparent before destroying the holder, or it would be
     /// destroyed along with it.
     /// </summary>
-    void handleHandle() {
+    void DetachFromHolder() {
         GameObject parent = transform.parent.gameObject;
         transform.parent = parent.transform.parent;
         iTween.MoveTo(parent, new Vector3(10.0f, 0.0f, 0.0f), 1.0f);
         Destroy(parent, 1.0f);
     }
-    void BecomesLarger() {
+    void ShowPillowShadow() {
         Singleton<LR_DirectSofa>.Single.ShowPillowShadow();
     }
-    void BecomesAs() {
+    void HidePillowShadow() {
         Singleton<LR_DirectSofa>.Single.HidePillowShadow();
     }
 }

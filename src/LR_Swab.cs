@@ -13,9 +13,9 @@ public class LR_Swab : SCTouchBase2D
 
 	int begin;
 
-	float gtime;
+	float soundTime;
 
-	Vector3 gPosition = Vector3.zero;
+	Vector3 lastPosition = Vector3.zero;
 	
 	void Start()
 	{
@@ -62,9 +62,9 @@ public class LR_Swab : SCTouchBase2D
 	
 	IEnumerator WaitBeginToShow()
 	{
-		float ra = Camera.main.aspect * Camera.main.orthographicSize;
+		float rightX = Camera.main.aspect * Camera.main.orthographicSize;
 
-		Vector3 des = new Vector3(ra - 0.7f ,0,-1);
+		Vector3 des = new Vector3(rightX - 0.7f ,0,-1);
 
 		// Moves the parent holder, which carries this object with it.
 		iTween.MoveTo(transform.parent.gameObject,des, 0.8f);
@@ -78,7 +78,7 @@ public class LR_Swab : SCTouchBase2D
 
 	public override bool OnTouchDown (Vector3 T)
 	{
-		IsFirstTimeFunction();
+		DetachFromHolder();
 
 		return true;
 	}
@@ -107,7 +107,7 @@ public class LR_Swab : SCTouchBase2D
 	{
 	}
 
-	void IsFirstTimeFunction()
+	void DetachFromHolder()
 	{
 		if(!isfirsttime)
 			return ;
@@ -129,16 +129,16 @@ public class LR_Swab : SCTouchBase2D
 	void SwabGround()
 	{
 		// The wiping sound plays at most every half second and only while the sponge is moving.
-		if(Time.time - gtime > 0.5f)
+		if(Time.time - soundTime > 0.5f)
 		{
-			if(!Mathf.Approximately(gPosition.x,transform.position.x) ||
-			   !Mathf.Approximately(gPosition.y,transform.position.y) )
+			if(!Mathf.Approximately(lastPosition.x,transform.position.x) ||
+			   !Mathf.Approximately(lastPosition.y,transform.position.y) )
 			{
-				gtime = Time.time;
+				soundTime = Time.time;
 				LR_Sound.Sound43();
 			}
 		}
 
-		gPosition = transform.position;
+		lastPosition = transform.position;
 	}
 }
