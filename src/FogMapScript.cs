@@ -25,7 +25,7 @@ public class FogMapScript : MonoBehaviour
 
 	RenderTexture maskTexture;
 	
-	Texture2D maskText;
+	Texture2D brushTexture;
 	
 	Vector2 point;
 
@@ -45,7 +45,7 @@ public class FogMapScript : MonoBehaviour
 		maskTexture = new RenderTexture(text.width / 2, text.height / 2, 0);	
 		maskTexture.Create();
 		// A 50x50 brush with radius 25, so the circle fills the square edge to edge.
-		maskText = getTempTexture2D100x100(smallwidth,25);
+		brushTexture = getCircleTexture2D(smallwidth,25);
 
 		ClearRenderTexture (maskTexture);
 	
@@ -84,7 +84,7 @@ public class FogMapScript : MonoBehaviour
 		{
 			maskTexture.Release();
 		}
-		Destroy(maskText);
+		Destroy(brushTexture);
 	}
 	
 	void Update()
@@ -139,7 +139,7 @@ public class FogMapScript : MonoBehaviour
 		GL.LoadPixelMatrix(-width / 2, width / 2, -height / 2, height / 2);
 		
 		// The 50x50 rect is centred on point by subtracting half its size.
-		Graphics.DrawTexture(new Rect(point.x - 25, point.y - 25, 50, 50),maskText);
+		Graphics.DrawTexture(new Rect(point.x - 25, point.y - 25, 50, 50),brushTexture);
 
 		GL.PopMatrix();
 		
@@ -148,7 +148,7 @@ public class FogMapScript : MonoBehaviour
 		yield return -1;
 	}
 	
-	Texture2D  getTempTexture2D100x100(int w = 100,int r = 50)
+	Texture2D  getCircleTexture2D(int w = 100,int r = 50)
 	{
 		Color clearcolor = new Color(0f,0f,0f,0f);
 		

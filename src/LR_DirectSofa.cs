@@ -94,16 +94,16 @@ public class LR_DirectSofa : Singleton<LR_DirectSofa> {
     /// </summary>
     public bool JudgeHitPillow(Vector3 T) {
 
-        GameObject gameobject = pillow[pillowcount];
+        GameObject pillowObject = pillow[pillowcount];
         if (pillow[pillowcount].collider2D.OverlapPoint(T)) {
-            gameobject.GetComponent<SpriteRenderer>().enabled = true;
-            Vector3 src = gameobject.transform.position;
-            gameobject.transform.position = T;
-            gameobject.transform.localScale = new Vector3(1.3f, 1.3f, 1.0f);
-            iTween.MoveTo(gameobject, iTween.Hash("position", src, "time", 0.5f,
+            pillowObject.GetComponent<SpriteRenderer>().enabled = true;
+            Vector3 src = pillowObject.transform.position;
+            pillowObject.transform.position = T;
+            pillowObject.transform.localScale = new Vector3(1.3f, 1.3f, 1.0f);
+            iTween.MoveTo(pillowObject, iTween.Hash("position", src, "time", 0.5f,
                                                   "oncomplete", "HitPillowOncComplete",
                                                   "oncompletetarget", gameObject));
-            iTween.ScaleTo(gameobject, Vector3.one, 0.4f);
+            iTween.ScaleTo(pillowObject, Vector3.one, 0.4f);
             return true;
         }
         return false;
@@ -146,12 +146,12 @@ public class LR_DirectSofa : Singleton<LR_DirectSofa> {
     /// </summary>
     void ShowPaoPaoManState() {
         Vector3[] pos = { new Vector3(-3.0f, 3.0f, -1.0f), new Vector3(-1.3f, 1.8f, -1.0f), new Vector3(-0.8f, 0f, -1.0f) };
-        float leftX = Camera.main.aspect * Camera.main.orthographicSize;
+        float rightX = Camera.main.aspect * Camera.main.orthographicSize;
         for (int i = 0; i < howmany_manstate; i++) {
             GameObject game = Instantiate(man_state[i]) as GameObject;
             game.transform.parent = transform;
             Vector3 src = pos[i];
-            src.x += leftX;
+            src.x += rightX;
             game.transform.position = src;
             game.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
             iTween.ScaleTo(game, iTween.Hash("scale", Vector3.one * 1.0f, "time", 1, "easetype", iTween.EaseType.easeOutBack,

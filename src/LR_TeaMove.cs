@@ -159,13 +159,13 @@ public class LR_TeaMove :LR_TeaObject{
 		
 		if(moveRect.width<=0){
 		
-			Vector3 left_top_position=Camera.main.transform.position;
+			Vector3 camera_position=Camera.main.transform.position;
 			
 			float yVal=Camera.main.orthographicSize-d;
 			
 			float xVal=Camera.main.orthographicSize*Camera.main.aspect-d;
 			
-			moveRect=new Rect(left_top_position.x-xVal,left_top_position.y-yVal,xVal+xVal,yVal+yVal);   
+			moveRect=new Rect(camera_position.x-xVal,camera_position.y-yVal,xVal+xVal,yVal+yVal);   
 			
 		}
 	}

@@ -109,7 +109,7 @@ public class RoomTests : GameTest
         for (int i = 0; i < 30; i++) Engine.Step();
         Assert.Equal(1, fog.Retention());
 
-        Texture2D brush = (Texture2D)typeof(FogMapScript).GetField("maskText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fog);
+        Texture2D brush = (Texture2D)typeof(FogMapScript).GetField("brushTexture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fog);
         Object.Destroy(fogmap);
         Engine.Step();
         Engine.Step();
