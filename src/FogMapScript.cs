@@ -45,7 +45,7 @@ public class FogMapScript : MonoBehaviour
 		maskTexture = new RenderTexture(text.width / 2, text.height / 2, 0);	
 		maskTexture.Create();
 		// A 50x50 brush with radius 25, so the circle fills the square edge to edge.
-		brushTexture = getCircleTexture2D(smallwidth,25);
+		brushTexture = getCircleTexture2D(smallwidth,smallwidth / 2);
 
 		ClearRenderTexture (maskTexture);
 	
@@ -139,7 +139,7 @@ public class FogMapScript : MonoBehaviour
 		GL.LoadPixelMatrix(-width / 2, width / 2, -height / 2, height / 2);
 		
 		// The 50x50 rect is centred on point by subtracting half its size.
-		Graphics.DrawTexture(new Rect(point.x - 25, point.y - 25, 50, 50),brushTexture);
+		Graphics.DrawTexture(new Rect(point.x - smallwidth / 2, point.y - smallwidth / 2, smallwidth, smallwidth),brushTexture);
 
 		GL.PopMatrix();
 		
@@ -158,19 +158,15 @@ public class FogMapScript : MonoBehaviour
 
 		Color[] color = t.GetPixels();
 
-		int tw = w;
-
-		int hw = tw/2;
-
-		int hrw = tw / 2;
+		int hw = w/2;
 
 		// Compares squared distance to squared radius to avoid a square root.
 		int sdw = r * r;
 		for(int x = 0; x < w; x++) 
 		{
-			for(int y = 0; y < tw; y++) 
+			for(int y = 0; y < w; y++) 
 			{
-				if(((x - hw) * (x - hw) + (y - hrw) * (y - hrw)) <= sdw)
+				if(((x - hw) * (x - hw) + (y - hw) * (y - hw)) <= sdw)
 					color [w *y + x] = ccolor;
 				else
 					color [w *y + x] = clearcolor;
@@ -221,11 +217,10 @@ public class FogMapScript : MonoBehaviour
 
 	void InitFillRater(float w , float h)
 	{
-		int w2 = fillwidth;
 		// Rounds up so partial cells at the edge still count; e.g. a width of 500 gives
 		// (500+69)/70 = 8 columns.
-		int fillhorizontal = (int)(w + w2 - 1) / w2;
-		int filcount = (int)(h + w2 - 1) / w2;
+		int fillhorizontal = (int)(w + fillwidth - 1) / fillwidth;
+		int filcount = (int)(h + fillwidth - 1) / fillwidth;
 		fillerList = new bool[fillhorizontal * filcount ];
 		fillerHorizontal = fillhorizontal;
 	}
