@@ -7,8 +7,7 @@ public class HG_NGUIScript : Singleton<HG_NGUIScript> {
 	private List<GameObject> panel_list = new List<GameObject>();
 	// Use this for initialization
 	void Start () {
-		if(transform.childCount == 0){}
-		else{
+		if(transform.childCount > 0){
 			GameObject panelpay = null;
 			for(int i = 0; i < transform.childCount; i++){
 				GameObject g = transform.GetChild(i).gameObject;

@@ -95,7 +95,7 @@ public class LR_DirectSofa : Singleton<LR_DirectSofa> {
     public bool JudgeHitPillow(Vector3 T) {
 
         GameObject pillowObject = pillow[pillowcount];
-        if (pillow[pillowcount].collider2D.OverlapPoint(T)) {
+        if (pillowObject.collider2D.OverlapPoint(T)) {
             pillowObject.GetComponent<SpriteRenderer>().enabled = true;
             Vector3 src = pillowObject.transform.position;
             pillowObject.transform.position = T;
@@ -154,7 +154,7 @@ public class LR_DirectSofa : Singleton<LR_DirectSofa> {
             src.x += rightX;
             game.transform.position = src;
             game.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
-            iTween.ScaleTo(game, iTween.Hash("scale", Vector3.one * 1.0f, "time", 1, "easetype", iTween.EaseType.easeOutBack,
+            iTween.ScaleTo(game, iTween.Hash("scale", Vector3.one, "time", 1, "easetype", iTween.EaseType.easeOutBack,
                                              "delay", i * 0.5f));
             Invoke("ShowPaoPaoMusicEffect", i * 0.5f);
         }

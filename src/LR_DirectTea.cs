@@ -30,9 +30,7 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
     void Update() {
         if (isEatStage) {
             // Once the game is complete, no more prompts are issued.
-            if (IsGameComplete()) {
-
-            } else {
+            if (!IsGameComplete()) {
                 OnHandleEatStage();
             }
         }
@@ -246,7 +244,7 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
                 if (F.getTempObjectType() == e.getEatType() &&
                     F.collider2D.OverlapPoint(T)) {
 
-                    e.HandleIsAttached(F.gameObject.transform);
+                    e.HandleIsAttached(F.transform);
                     GameObject Parent = null;
                     GameObject Ret = null;
                     // Type 3 pours juice; every other type pours coffee.

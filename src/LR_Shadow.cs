@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class LR_Shadow : LR_TeaObject{
 
 	public static List<LR_Shadow> listColliderShadow=new List<LR_Shadow>();
-	static LR_TeaObject currentShadow=null;
+	static LR_Shadow currentShadow=null;
 
 	void Start () {
 	
@@ -16,7 +16,7 @@ public class LR_Shadow : LR_TeaObject{
 			
 			for(int i=0;i<transform.childCount;++i){
 			
-				listColliderShadow.Add(transform.GetChild(i).gameObject.GetComponent<LR_Shadow>());
+				listColliderShadow.Add(transform.GetChild(i).GetComponent<LR_Shadow>());
 				
 			}
 			
@@ -83,7 +83,7 @@ public class LR_Shadow : LR_TeaObject{
 		// The last filled slot is dropped from the list and destroyed, so each slot takes only one
 		// item.
 		if(currentShadow!=null){
-			listColliderShadow.Remove((LR_Shadow)currentShadow);
+			listColliderShadow.Remove(currentShadow);
 			Destroy(currentShadow.gameObject);
 			currentShadow=null;
 		}

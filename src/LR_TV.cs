@@ -49,11 +49,7 @@ public class LR_TV : SCTouchBase2D
 			{
 				show.SetTVOff();
 			}
-			if(gameObject.tag == "tvbutton")
-			{
-
-			}
-			else if(!getIsFirstMusic())
+			if(gameObject.tag != "tvbutton" && !getIsFirstMusic())
 			{
 				LR_Sound.Sound39();//sound39
 			}
@@ -78,11 +74,7 @@ public class LR_TV : SCTouchBase2D
 			{
 				show.SetTVOn();
 			}
-			if(gameObject.tag == "tvbutton")
-			{
-
-			}
-			else if(!getIsFirstMusic())
+			if(gameObject.tag != "tvbutton" && !getIsFirstMusic())
 			{
 				LR_Sound.Sound38();//sound38
 			}

@@ -9,11 +9,11 @@ public class LR_TeaObject : SCTouchBase2D {
 	public int type=0;
 	
 	public bool IsCanPlace(int t){
-		return type==t?true:false;
+		return type==t;
 	}
 	
 	public bool IsCanPlace(LR_TeaObject t){
-		return type==t.type?true:false;
+		return type==t.type;
 	}
 	
 	public virtual bool IsFillerObject(){
