@@ -76,13 +76,13 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
         yield return new WaitForSeconds(2.0f);
         // Only fillers (cups and pans) go into promptScript; promptScriptFirst is the same list,
         // drained as first prompts are issued.
-        LR_TeaMove[] T = GameObject.FindObjectsOfType<LR_TeaMove>();
-        if (T != null) {
-            foreach (LR_TeaMove T1 in T) {
-                T1.PlaceMoveComplete();
-                if (T1.IsFillerObject()) {
-                    promptScript.Add(T1);
-                    promptScriptFirst.Add(T1);
+        LR_TeaMove[] items = GameObject.FindObjectsOfType<LR_TeaMove>();
+        if (items != null) {
+            foreach (LR_TeaMove item in items) {
+                item.PlaceMoveComplete();
+                if (item.IsFillerObject()) {
+                    promptScript.Add(item);
+                    promptScriptFirst.Add(item);
                 }
             }
         }
@@ -191,21 +191,21 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
     /// The sound is throttled to once per 0.2 s.
     /// </summary>
     bool NotifiToPromptFirst(LR_TeaObject T) {
-        LR_Fillter T1 = T as LR_Fillter;
-        if (T1 == null) {
+        LR_Fillter filler = T as LR_Fillter;
+        if (filler == null) {
             return false;
         }
-        if (T1.AlreadyFilling()) {
+        if (filler.AlreadyFilling()) {
             return false;
         }
         // The chosen type becomes the prefab suffix, so type 3 loads "Filling03".
-        int ret = T1.getRandomEatObjectType();
+        int ret = filler.getRandomEatObjectType();
         if (ret <= 0) {
             return false;
         }
-        T1.setTempObjectType(ret);
+        filler.setTempObjectType(ret);
         GameObject game = SCGameBase.getInstance("Filling0" + ret);
-        T1.setPrompt(game.GetComponent<LR_Prompt>());
+        filler.setPrompt(game.GetComponent<LR_Prompt>());
         if (Time.time - notifitime > 0.2f) {
             LR_Sound.Sound14();
             notifitime = Time.time;
@@ -214,8 +214,8 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
     }
 
     public bool IsJudgeCookie(LR_Cookie e,Vector3 T) {
-        foreach (LR_TeaObject T1 in promptScript) {
-            LR_Fillter F = T1 as LR_Fillter;
+        foreach (LR_TeaObject item in promptScript) {
+            LR_Fillter F = item as LR_Fillter;
             if (F != null && F.AlreadyPrompt()) {
                 if (F.getTempObjectType() == e.mEatType) {
                     if (F.collider2D.OverlapPoint(T)) {
@@ -238,31 +238,31 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
         if (IsGameComplete()) {
             return false;
         }
-        foreach (LR_TeaObject T1 in promptScript) {
-            LR_Fillter F = T1 as LR_Fillter;
+        foreach (LR_TeaObject item in promptScript) {
+            LR_Fillter F = item as LR_Fillter;
             if (F != null && F.AlreadyPrompt()) {
                 if (F.getTempObjectType() == e.getEatType() &&
                     F.collider2D.OverlapPoint(T)) {
 
                     e.HandleIsAttached(F.transform);
-                    GameObject Parent = null;
-                    GameObject Ret = null;
+                    GameObject pourAnim = null;
+                    GameObject liquid = null;
                     // Type 3 pours juice; every other type pours coffee.
                     if (e.getEatType() == 3) {//饮料
-                        Parent = Singleton<LR_TeaData>.Single.getPourJuice();
+                        pourAnim = Singleton<LR_TeaData>.Single.getPourJuice();
                     } else {
-                        Parent = Singleton<LR_TeaData>.Single.getPourCoffee();
+                        pourAnim = Singleton<LR_TeaData>.Single.getPourCoffee();
                     }
-                    Parent.transform.parent = F.transform;
-                    for (int i = 0; i < Parent.transform.childCount; i++) {
-                        if (Parent.transform.GetChild(i).name == "juice00") {
-                            Ret = Parent.transform.GetChild(i).gameObject;
+                    pourAnim.transform.parent = F.transform;
+                    for (int i = 0; i < pourAnim.transform.childCount; i++) {
+                        if (pourAnim.transform.GetChild(i).name == "juice00") {
+                            liquid = pourAnim.transform.GetChild(i).gameObject;
                             break;
                         }
                     }
                     F.keepPotObject(e);
-                    F.keepEatObject(Ret.GetComponent<LR_EatObject>());
-                    F.keepAnimObject(Parent);
+                    F.keepEatObject(liquid.GetComponent<LR_EatObject>());
+                    F.keepAnimObject(pourAnim);
                     return true;
                 }
             }
@@ -282,10 +282,10 @@ public class LR_DirectTea : Singleton<LR_DirectTea> {
         if (game_complete) {
             return;
         }
-        GameObject[] tt = GameObject.FindGameObjectsWithTag("prompt");
-        if (tt != null) {
-            foreach (GameObject t2 in tt) {
-                Destroy(t2);
+        GameObject[] prompts = GameObject.FindGameObjectsWithTag("prompt");
+        if (prompts != null) {
+            foreach (GameObject prompt in prompts) {
+                Destroy(prompt);
             }
         }
         game_complete = true;

@@ -87,7 +87,7 @@ public class LR_Fillter : LR_TeaMove {
     /// nothing fits.
     /// </summary>
     public int getRandomEatObjectType() {
-        List<int> able = new List<int>() { };
+        List<int> able = new List<int>();
         foreach (int T in can_eat) {
             if (T == 1) {//dessert
                 if (SCGameBase.GetGame("dessert") != null) {

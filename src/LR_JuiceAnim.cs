@@ -31,9 +31,9 @@ public class LR_JuiceAnim : LR_TeaObject {
     /// checks the cups.
     /// </summary>
     void oncompleteFunction() {
-        GameObject game = transform.parent.gameObject;
-        jucie.transform.parent = game.transform;
-        game.SendMessage("RR");//玩具重新开启
+        GameObject filler = transform.parent.gameObject;
+        jucie.transform.parent = filler.transform;
+        filler.SendMessage("RR");//玩具重新开启
         Destroy(gameObject);
 
         Singleton<LR_DirectTea>.Single.FirstDrinkAnim();
